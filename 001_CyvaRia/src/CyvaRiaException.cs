@@ -1,0 +1,10 @@
+using System;
+namespace CyvaRia
+{
+    public class CyvaRiaException : Exception
+    {
+        public CyvaRiaException(string msg) : base(msg)
+        {
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+using System.Windows.Forms;
+
+namespace RenamePicture
+{
+	static class Program
+	{
+		/// <summary>The main entry point for the application.</summary>
+		[STAThread]
+		static void Main()
+		{
+			Application.EnableVisualStyles();
+			// Must run before the first window is created, so it precedes Application.Run.
+			Application.SetCompatibleTextRenderingDefault(false);
+			Application.Run(new MainForm());
+		}
+	}
+}
