@@ -1,0 +1,10 @@
+namespace CyvaRia
+{
+    /// <summary>
+    /// Parameters of a database connection
+    /// </summary>
+    public interface IConnParam
+    {
+        string ConnectionString { get; }
+    }
+}
