@@ -42,11 +42,19 @@ namespace Tests
 
         private string[] Files() => Directory.GetFiles(dir).Select(Path.GetFileName).OrderBy(name => name, StringComparer.Ordinal).ToArray();
 
-        private static MainForm Open()
+        /// <summary>Opens the main window, uses it, and closes it as its Close button does</summary>
+        private static void WithForm(Action<MainForm> use)
         {
             var form = new MainForm();
             form.Show();
-            return form;
+            try
+            {
+                use(form);
+            }
+            finally
+            {
+                form.Close();
+            }
         }
 
         /// <summary>Clicks Rename; returns the failures listed in the results dialog, or null when none opened</summary>
@@ -77,8 +85,7 @@ namespace Tests
             Picture("c.jpg", "2019:12:31 23:59:58");
             Picture("norename--d.jpg", "2018:01:01 00:00:00");
             Picture("20000101-000000.jpg", "2018:01:01 00:00:00");
-            using (var form = Open())
-                Assert.Null(Rename(form));
+            WithForm(form => Assert.Null(Rename(form)));
             Assert.Equal(new[] { "20000101-000000.jpg", "20191231-235958.jpg", "20210304-050607.jpg", "20210304-050607_1.jpg", "norename--d.jpg" }, Files());
         }
 
@@ -88,11 +95,11 @@ namespace Tests
             Picture("20000101-000000.jpg", "2018:01:01 00:00:00");
             Picture("20210304-050607_1.jpg", "2021:03:04 05:06:07");
             Picture("20210304-050607.jpg", "2021:03:04 05:06:07");
-            using (var form = Open())
+            WithForm(form =>
             {
                 Find<CheckBox>(form, "skipFormatted").Checked = false;
                 Assert.Null(Rename(form));
-            }
+            });
             Assert.Equal(new[] { "20180101-000000.jpg", "20210304-050607.jpg", "20210304-050607_1.jpg" }, Files());
         }
 
@@ -100,7 +107,7 @@ namespace Tests
         public void OptionsReachTheNewName()
         {
             Picture("a.jpg", "2021:01:31 10:00:00", "EOS 5D");
-            using (var form = Open())
+            WithForm(form =>
             {
                 Find<NumericUpDown>(form, "month").Value = 1;
                 Find<NumericUpDown>(form, "day").Value = 1;
@@ -110,7 +117,7 @@ namespace Tests
                 Find<ComboBox>(form, "extensionCombo").SelectedItem = "uppercase";
                 Assert.Equal("20210301-095955-EOS_5D-my_trip.JPG", Find<TextBox>(form, "newName").Text);
                 Assert.Null(Rename(form));
-            }
+            });
             Assert.Equal(new[] { "20210301-095955-EOS_5D-my_trip.JPG" }, Files());
         }
 
@@ -121,12 +128,12 @@ namespace Tests
             Picture("nodate.jpg");
             Picture("nomodel.jpg", "2020:01:01 00:00:00");
             File.WriteAllText(PathOf("notes.txt"), "not a picture");
-            string errors;
-            using (var form = Open())
+            string errors = null;
+            WithForm(form =>
             {
                 Find<CheckBox>(form, "appendModel").Checked = true;
                 errors = Rename(form);
-            }
+            });
             Assert.Equal(new[] { "20190708-091011-Pixel.png", "nodate.jpg", "nomodel.jpg", "notes.txt" }, Files());
             Assert.Contains("nodate.jpg': No creation date in", errors);
             Assert.Contains("nomodel.jpg': No model info in", errors);
@@ -138,11 +145,11 @@ namespace Tests
         {
             Picture("a.png", "2019:07:08 09:10:11");
             Picture("b.jpg", "2020:02:02 02:02:02");
-            using (var form = Open())
+            WithForm(form =>
             {
                 Find<CheckBox>(form, "jpgOnly").Checked = true;
                 Assert.Null(Rename(form));
-            }
+            });
             Assert.Equal(new[] { "20200202-020202.jpg", "a.png" }, Files());
 
             using (var selector = new ExtensionSelector())
@@ -156,8 +163,7 @@ namespace Tests
             }
             Assert.Equal(new[] { ".JPG" }, Settings.Default.ExtensionList.Cast<string>());
             Settings.Default.JpgOnly = false;
-            using (var form = Open())
-                Assert.Null(Rename(form));
+            WithForm(form => Assert.Null(Rename(form)));
             Assert.Equal(new[] { "20200202-020202.jpg", "a.png" }, Files());
         }
 
@@ -166,7 +172,7 @@ namespace Tests
         {
             Picture("norename--a.jpg", "2018:01:01 00:00:00");
             Picture("b.jpg");
-            using (var form = Open())
+            WithForm(form =>
             {
                 Assert.Equal("-- NONE AVAILABLE --", Find<TextBox>(form, "oldName").Text);
                 Picture("c.png", "2019:07:08 09:10:11");
@@ -179,13 +185,14 @@ namespace Tests
                 Find<Button>(form, "resetTimeDif").PerformClick();
                 Assert.Equal(0, Find<NumericUpDown>(form, "hour").Value);
                 Assert.Equal("20190708-091011.png", Find<TextBox>(form, "newName").Text);
-            }
+            });
         }
 
         [Fact]
         public void CloseSavesTheFolderAndStopsExiftool()
         {
-            var form = Open();
+            var form = new MainForm();
+            form.Show();
             var exiftool = (ExifToolWrapper)typeof(MainForm).GetField("exif", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
             Assert.Equal(ExifToolWrapper.Statuses.Started, exiftool.Status);
             Settings.Default.LastPath = "";
@@ -203,12 +210,12 @@ namespace Tests
             Environment.SetEnvironmentVariable("PATH", dir);
             try
             {
-                using (var form = Open())
+                WithForm(form =>
                 {
                     Assert.True(Find<CheckBox>(form, "jpgOnly").Checked);
                     Assert.False(Find<CheckBox>(form, "jpgOnly").Enabled);
                     Assert.Equal("Can not start non-jpg file processor", CyvaRia.Alerts.LastMessage);
-                }
+                });
             }
             finally
             {
