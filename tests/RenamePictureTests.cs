@@ -207,6 +207,7 @@ namespace Tests
         public void WithoutExiftoolOnlyJpgsAreHandled()
         {
             string path = Environment.GetEnvironmentVariable("PATH");
+            string errors = null;
             Environment.SetEnvironmentVariable("PATH", dir);
             try
             {
@@ -215,12 +216,18 @@ namespace Tests
                     Assert.True(Find<CheckBox>(form, "jpgOnly").Checked);
                     Assert.False(Find<CheckBox>(form, "jpgOnly").Enabled);
                     Assert.Equal("Can not start non-jpg file processor", CyvaRia.Alerts.LastMessage);
+                    Picture("nodate.jpg");
+                    Find<CheckBox>(form, "recursive").Checked = true;
+                    Assert.Equal("-- NONE AVAILABLE --", Find<TextBox>(form, "oldName").Text);
+                    errors = Rename(form);
                 });
             }
             finally
             {
                 Environment.SetEnvironmentVariable("PATH", path);
             }
+            Assert.Equal(new[] { "nodate.jpg" }, Files());
+            Assert.Contains("nodate.jpg': No creation date in", errors);
             var broken = new ExifToolWrapper(PathOf("exiftool"));
             broken.Start();
             Assert.Equal(ExifToolWrapper.Statuses.NotStarted, broken.Status);

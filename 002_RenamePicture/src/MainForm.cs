@@ -282,6 +282,8 @@ namespace RenamePicture
 					Alerts.Debug("exiflib hadn't found datePictureTaken in " + file);
 					if (!jpgOnly.Checked && exif != null)
 						SlowExtract(file, out datePictureTaken, out model);
+					else
+						throw new Exception("No creation date in " + file);
 				}
 			}
 			else
