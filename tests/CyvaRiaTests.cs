@@ -36,6 +36,8 @@ namespace Tests
             Assert.Contains("warned 2", log);
             Assert.Contains("failed 3", log);
             Assert.Equal("failed {0}", Alerts.LastMessage);
+            Alerts.Error(new Exception("bad {brace}"));
+            Assert.Contains("bad {brace}", File.ReadAllText(Alerts.LogFile));
 
             Alerts.LogLevel = Alerts.LogLevels.NONE;
             Alerts.Error("silent");
@@ -82,6 +84,7 @@ namespace Tests
         public void ConfigSavesKeysAndCategoriesAndReadsThemBack()
         {
             var config = new Config(PathOf("conf/app.ini"));
+            Assert.True(config.IsLoaded);
             config["Name"] = "value";
             config["Count"] = "42";
             config["Window", "Width"] = "800";
@@ -160,6 +163,15 @@ namespace Tests
             Assert.Equal("Hello, wörld", crypto.Decrypt(secret));
             Assert.Equal("Hello, wörld", Cryptography.Decrypt(Cryptography.Encrypt("Hello, wörld", "password", "vector"), "password", "vector"));
             Assert.Equal("", crypto.Encrypt(""));
+            Cryptography.TrimTrailingEq = true;
+            try
+            {
+                Assert.Equal("Hello, wörld", crypto.Decrypt(crypto.Encrypt("Hello, wörld")));
+            }
+            finally
+            {
+                Cryptography.TrimTrailingEq = false;
+            }
 
             Assert.Equal("kAFQmDzST7DWlj99KOF/cg==", Cryptography.CalculateMD5Hash("abc"));
             File.WriteAllText(PathOf("abc.txt"), "abc");
@@ -180,6 +192,8 @@ namespace Tests
             var crypto = new Cryptography("password", "vector");
             crypto.EncryptFile(PathOf("data.bin"));
             Assert.NotEqual(content, File.ReadAllBytes(PathOf("data.bin")));
+            Assert.ThrowsAny<System.Security.Cryptography.CryptographicException>(() => new Cryptography("wrong", "vector").DecryptFile(PathOf("data.bin")));
+            Assert.Single(Directory.GetFiles(dir));
             crypto.DecryptFile(PathOf("data.bin"));
             Assert.Equal(content, File.ReadAllBytes(PathOf("data.bin")));
             Assert.Single(Directory.GetFiles(dir));
@@ -225,13 +239,13 @@ namespace Tests
         [Fact]
         public void RestoreSettingsReadsWhatBackupSettingsWrote()
         {
-            var settings = new TestSettings { Text = "backed up", Number = 5 };
+            var settings = new TestSettings { Text = "backed\r\nup", Number = 5 };
             Assert.True(settings.BackupSettings(PathOf("settings.bak")));
             Assert.False(settings.BackupSettings(PathOf("settings.bak"), false));
             settings.Text = "changed";
             settings.Number = 9;
             Assert.True(settings.RestoreSettings(PathOf("settings.bak"), false));
-            Assert.Equal("backed up", settings.Text);
+            Assert.Equal("backed\r\nup", settings.Text);
             Assert.Equal(5, settings.Number);
             Assert.False(settings.RestoreSettings(PathOf("missing.bak"), false));
         }

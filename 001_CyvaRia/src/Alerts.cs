@@ -24,12 +24,12 @@ namespace CyvaRia
             get { return logFile; }
             set
             {
-                logFile = value;
-                string directory = Path.GetDirectoryName(logFile);
+                string directory = Path.GetDirectoryName(value);
                 if (string.IsNullOrEmpty(directory))
                 {
-                    throw new Exception("Full path must be given: " + logFile);
+                    throw new Exception("Full path must be given: " + value);
                 }
+                logFile = value;
                 if (!Directory.Exists(directory))
                 {
                     Directory.CreateDirectory(directory);
@@ -166,7 +166,7 @@ namespace CyvaRia
                     }
                     using (StreamWriter sw = new StreamWriter(LogFile, true))
                     {
-                        sw.WriteLine($"{Environment.NewLine}{DateTime.Now.ToLongDateString()} {DateTime.Now.ToLongTimeString()} {msgType}{Environment.NewLine}\t{string.Format(msg, msgPrms)}");
+                        sw.WriteLine($"{Environment.NewLine}{DateTime.Now.ToLongDateString()} {DateTime.Now.ToLongTimeString()} {msgType}{Environment.NewLine}\t{Format(msg, msgPrms)}");
                     }
                 }
             }
@@ -192,7 +192,7 @@ namespace CyvaRia
             LastMessage = text;
             // Show message
             if (Environment.UserInteractive && MsgBox != null)
-                MsgBox(string.Format(text, msgPrms), AppName, AlertTypes.INFO);
+                MsgBox(Format(text, msgPrms), AppName, AlertTypes.INFO);
             // Log
             if (LogLevel == LogLevels.ALL)
                 Log("", text, msgPrms);
@@ -217,7 +217,7 @@ namespace CyvaRia
             LastMessage = text;
             // Show warning
             if (Environment.UserInteractive && MsgBox != null)
-                MsgBox(string.Format(text, msgPrms), AppName, AlertTypes.WARNING);
+                MsgBox(Format(text, msgPrms), AppName, AlertTypes.WARNING);
             // Log
             if (LogLevel >= LogLevels.WARNING)
                 Log("Warning", text, msgPrms);
@@ -243,7 +243,7 @@ namespace CyvaRia
             LastMessage = text;
             // Show error
             if (Environment.UserInteractive && MsgBox != null)
-                MsgBox(string.Format(text, msgPrms), AppName, AlertTypes.ERROR);
+                MsgBox(Format(text, msgPrms), AppName, AlertTypes.ERROR);
             // Log
             if (LogLevel >= LogLevels.ERROR)
                 Log("ERROR", text, msgPrms);
@@ -268,7 +268,7 @@ namespace CyvaRia
             LastMessage = text;
             // Show message
             if (DebugMode && Environment.UserInteractive && MsgBox != null)
-                MsgBox(string.Format(text, msgPrms), AppName, AlertTypes.DEBUG);
+                MsgBox(Format(text, msgPrms), AppName, AlertTypes.DEBUG);
             // Log
             if (LogLevel != LogLevels.NONE)
                 Log("DEBUG MESSAGE", text, msgPrms);
@@ -305,7 +305,7 @@ namespace CyvaRia
                 throw new InvalidOperationException("MessageBox question in not user interactive mode");
             if (MsgBox == null)
                 throw new InvalidOperationException("MessageBox not defined");
-            return MsgBox(string.Format(text, msgPrms), AppName, AlertTypes.QUESTION);
+            return MsgBox(Format(text, msgPrms), AppName, AlertTypes.QUESTION);
         }
 
         /// <summary>
@@ -330,6 +330,15 @@ namespace CyvaRia
                 return false;
             }
             return true;
+        }
+
+        /// <summary>
+        /// Fills the parameters into the text; a text given without parameters, such as an
+        /// exception's message, is taken as it is, braces included
+        /// </summary>
+        private static string Format(string text, object[] msgPrms)
+        {
+            return msgPrms.Length == 0 ? text : string.Format(text, msgPrms);
         }
 
         /// <summary>

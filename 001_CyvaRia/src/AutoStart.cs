@@ -17,11 +17,13 @@ namespace CyvaRia
         {
             get
             {
-                RegistryKey reg = Registry.CurrentUser.OpenSubKey(RegKey);
-                if (reg == null) return false;
-                string path = (string)reg.GetValue(Misc.ExeName);
-                if (path == null) return false;
-                return (path.ToLower() == Misc.ExePath.ToLower());
+                using (RegistryKey reg = Registry.CurrentUser.OpenSubKey(RegKey))
+                {
+                    if (reg == null) return false;
+                    string path = (string)reg.GetValue(Misc.ExeName);
+                    if (path == null) return false;
+                    return (path.ToLower() == Misc.ExePath.ToLower());
+                }
             }
             set
             {
@@ -39,6 +41,7 @@ namespace CyvaRia
                     if (reg != null)
                         reg.DeleteValue(Misc.ExeName, false);
                 }
+                reg?.Dispose();
             }
         }
     }

@@ -148,6 +148,7 @@ namespace CyvaRia
             {
                 document.AppendChild(document.CreateElement(rootElement));
                 document.Save(filePath);
+                isLoaded = true;
                 return true;
             }
             try
@@ -519,7 +520,8 @@ namespace CyvaRia
         /// <returns>TRUE if configuration file is valid</returns>
         public bool Load()
         {
-            return user.Load() && sys.Load();
+            // Both files are reloaded, even when the user's one fails.
+            return user.Load() & sys.Load();
         }
 
         /// <summary>
@@ -532,7 +534,7 @@ namespace CyvaRia
             if (!user.ReadOnly)
                 result = user.Save();
             if (!sys.ReadOnly)
-                result = result && sys.Save();
+                result = sys.Save() && result;
             return result;
         }
 

@@ -152,13 +152,17 @@ namespace CyvaRia
                 return "";
 
             byte[] outBytes;
-            using (var ms = new MemoryStream(Convert.FromBase64String(input)))
+            // Text written with TrimTrailingEq lacks the "=" padding that decoding needs
+            using (var ms = new MemoryStream(Convert.FromBase64String(input.PadRight(input.Length + (4 - input.Length % 4) % 4, '='))))
             {
                 using (var cs = new CryptoStream(ms, new AesCryptoServiceProvider().CreateDecryptor(localKey, localIv),
                     CryptoStreamMode.Read))
                 {
                     outBytes = new byte[ms.Length];
-                    cs.Read(outBytes, 0, outBytes.Length);
+                    // A read may return less than asked, so it is repeated until the end
+                    int read = 0, got;
+                    while ((got = cs.Read(outBytes, read, outBytes.Length - read)) > 0)
+                        read += got;
                 }
             }
             string ans = Encoding.UTF8.GetString(outBytes);
@@ -227,22 +231,31 @@ namespace CyvaRia
             string tmpFile = path + "_todec";
             File.Move(path, tmpFile);
 
-            FileStream inStream = new FileStream(tmpFile, FileMode.Open, FileAccess.Read);
-            CryptoStream cs = new CryptoStream(inStream, new AesCryptoServiceProvider().CreateDecryptor(localKey, localIv),
-                CryptoStreamMode.Read);
-            FileStream outStream = new FileStream(path, FileMode.Create, FileAccess.Write);
-
-            byte[] inBuff = new byte[BufferSize];
-            int bytes = cs.Read(inBuff, 0, BufferSize);
-            while (bytes > 0)
+            int bytes;
+            try
             {
-                outStream.Write(inBuff, 0, bytes);
-                bytes = cs.Read(inBuff, 0, BufferSize);
+                using (FileStream inStream = new FileStream(tmpFile, FileMode.Open, FileAccess.Read))
+                using (CryptoStream cs = new CryptoStream(inStream, new AesCryptoServiceProvider().CreateDecryptor(localKey, localIv),
+                    CryptoStreamMode.Read))
+                using (FileStream outStream = new FileStream(path, FileMode.Create, FileAccess.Write))
+                {
+                    byte[] inBuff = new byte[BufferSize];
+                    bytes = cs.Read(inBuff, 0, BufferSize);
+                    while (bytes > 0)
+                    {
+                        outStream.Write(inBuff, 0, bytes);
+                        bytes = cs.Read(inBuff, 0, BufferSize);
+                    }
+                    outStream.Flush();
+                }
             }
-            outStream.Flush();
-            outStream.Close();
-            cs.Close();
-            inStream.Close();
+            catch
+            {
+                // A wrong key or a damaged file puts the encrypted file back in place
+                File.Delete(path);
+                File.Move(tmpFile, path);
+                throw;
+            }
             File.Delete(tmpFile);
             return bytes;
         }

@@ -48,9 +48,9 @@ namespace CyvaRia
             // Search for it in the versioned CE directories folder
             if (!string.IsNullOrEmpty(version))
             {
-                // The platform folder follows the operating system's bitness, not the process's,
-                // so a 32-bit process on a 64-bit OS is sent to amd64.
-                path = Path.Combine(Misc.ExeDirectory, "v" + version, Environment.Is64BitOperatingSystem ? "amd64" : "x86", DllName);
+                // The platform folder follows the process's bitness, so a 32-bit process on a
+                // 64-bit OS is sent to x86.
+                path = Path.Combine(Misc.ExeDirectory, "v" + version, Environment.Is64BitProcess ? "amd64" : "x86", DllName);
                 if (File.Exists(path))
                     return path;
             }
@@ -127,11 +127,11 @@ namespace CyvaRia
             try
             {
                 // Dynamically creates a SqlCeEngine class of the specified version with connStr as constructor param
-                dynamic eng = BuildObjectFromDll("SqlCeEngine", ver, connStr);
-                // Create the database
-                eng.CreateDatabase();
-                // Dispose is skipped when the engine call throws.
-                eng.Dispose();
+                using (dynamic eng = BuildObjectFromDll("SqlCeEngine", ver, connStr))
+                {
+                    // Create the database
+                    eng.CreateDatabase();
+                }
             }
             catch (Exception ex)
             {
@@ -146,11 +146,12 @@ namespace CyvaRia
             try
             {
                 // Dynamically creates a SqlCeEngine class of the specified version with connStr as constructor param
-                dynamic eng = BuildObjectFromDll("SqlCeEngine", GetVersion(SqlSCeConnParam.SdfPath(connStr)), connStr);
-                // Verify
-                bool res = eng.Verify();
-                eng.Dispose();
-                return res;
+                using (dynamic eng = BuildObjectFromDll("SqlCeEngine", GetVersion(SqlSCeConnParam.SdfPath(connStr)), connStr))
+                {
+                    // Verify
+                    bool res = eng.Verify();
+                    return res;
+                }
             }
             catch (Exception ex)
             {
@@ -164,10 +165,11 @@ namespace CyvaRia
             try
             {
                 // Dynamically creates a SqlCeEngine class of the specified version with connStr as constructor param
-                dynamic eng = BuildObjectFromDll("SqlCeEngine", GetVersion(SqlSCeConnParam.SdfPath(connStr)), connStr);
-                // Compact
-                eng.Compact(resultConnStr);
-                eng.Dispose();
+                using (dynamic eng = BuildObjectFromDll("SqlCeEngine", GetVersion(SqlSCeConnParam.SdfPath(connStr)), connStr))
+                {
+                    // Compact
+                    eng.Compact(resultConnStr);
+                }
             }
             catch (Exception ex)
             {
@@ -183,13 +185,14 @@ namespace CyvaRia
             {
                 // The engine is built for the target version, not for the file's current version,
                 // so the DLL for the new format must be the one found.
-                dynamic eng = BuildObjectFromDll("SqlCeEngine", ver, connStr);
-                // Without a result connection string the upgrade is done in place.
-                if (resultConnStr != null)
-                    eng.Upgrade(resultConnStr);
-                else
-                    eng.Upgrade();
-                eng.Dispose();
+                using (dynamic eng = BuildObjectFromDll("SqlCeEngine", ver, connStr))
+                {
+                    // Without a result connection string the upgrade is done in place.
+                    if (resultConnStr != null)
+                        eng.Upgrade(resultConnStr);
+                    else
+                        eng.Upgrade();
+                }
             }
             catch (Exception ex)
             {
@@ -204,12 +207,13 @@ namespace CyvaRia
             try
             {
                 string ver = GetVersion(SqlSCeConnParam.SdfPath(connStr));
-                dynamic eng = BuildObjectFromDll("SqlCeEngine", ver, connStr);
-                // Position 2 of RepairOption is always passed; the meaning depends on the enum
-                // order in the loaded DLL.
-                dynamic enumValue = LoadRepairOptionsFromDll(ver, 2);
-                eng.Repair(resultConnStr, enumValue);
-                eng.Dispose();
+                using (dynamic eng = BuildObjectFromDll("SqlCeEngine", ver, connStr))
+                {
+                    // Position 2 of RepairOption is always passed; the meaning depends on the enum
+                    // order in the loaded DLL.
+                    dynamic enumValue = LoadRepairOptionsFromDll(ver, 2);
+                    eng.Repair(resultConnStr, enumValue);
+                }
             }
             catch (Exception ex)
             {

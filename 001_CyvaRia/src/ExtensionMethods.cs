@@ -3,6 +3,7 @@ using System.Configuration;
 using System.Globalization;
 using System.IO;
 using System.Text;
+using System.Xml;
 using System.Xml.Serialization;
 
 namespace CyvaRia
@@ -50,8 +51,11 @@ namespace CyvaRia
         {
             var xmls = new XmlSerializer(t);
             var sw = new StringWriter();
-            xmls.Serialize(sw, o);
-            var ret = sw.ToString();
+            // Written on one line, with a value's line breaks as character references, since
+            // RestoreSettings takes a line that does not start with "<" for a name
+            using (var xw = XmlWriter.Create(sw, new XmlWriterSettings { NewLineHandling = NewLineHandling.Entitize }))
+                xmls.Serialize(xw, o);
+            var ret = sw.ToString().Replace("\n", "&#xA;");
             sw.Dispose();
             return ret;
         }
