@@ -75,8 +75,7 @@ namespace CyvaRia
             {
                 using (var md5 = new MD5CryptoServiceProvider())
                 {
-                    var retVal = md5.ComputeHash(fileStream);
-                    return ToBStr(retVal);
+                    return ToBStr(md5.ComputeHash(fileStream));
                 }
             }
         }
@@ -91,8 +90,7 @@ namespace CyvaRia
             stream.Seek(0, SeekOrigin.Begin);
             using (var md5 = new MD5CryptoServiceProvider())
             {
-                var retVal = md5.ComputeHash(stream);
-                return ToBStr(retVal);
+                return ToBStr(md5.ComputeHash(stream));
             }
         }
         /// <returns>Encrypted string in UTF8 encoding and Base64 representation</returns>

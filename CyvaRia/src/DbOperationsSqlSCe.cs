@@ -149,8 +149,7 @@ namespace CyvaRia
                 using (dynamic eng = BuildObjectFromDll("SqlCeEngine", GetVersion(SqlSCeConnParam.SdfPath(connStr)), connStr))
                 {
                     // Verify
-                    bool res = eng.Verify();
-                    return res;
+                    return eng.Verify();
                 }
             }
             catch (Exception ex)

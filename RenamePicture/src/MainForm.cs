@@ -41,8 +41,7 @@ namespace RenamePicture
 				// ExifTool starts on a background task so the form opens without waiting.
 				// ExiftoolChecker waits for it before first use.
 				exif = new ExifToolWrapper(null);
-				TaskFactory taskFactory = Task.Factory;
-				taskFactory.StartNew(() => exif.Start());
+				Task.Factory.StartNew(() => exif.Start());
 			}
 			catch (Exception ex)
 			{
@@ -315,8 +314,7 @@ namespace RenamePicture
 			else if ((string) extensionCombo.SelectedItem == "uppercase")
 				extension = extension.ToUpper();
 			// GetDirectoryName returns null for a root path, hence the empty fallback.
-			string newFile = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(file) ?? "", string.Format("{0}{1}{2}{3}", datePictureTaken.ToString(Properties.Settings.Default.OutputDateFormat), model, suffix, extension));
-			return newFile;
+			return System.IO.Path.Combine(System.IO.Path.GetDirectoryName(file) ?? "", string.Format("{0}{1}{2}{3}", datePictureTaken.ToString(Properties.Settings.Default.OutputDateFormat), model, suffix, extension));
 		}
 		
 		private void about_Click(object sender, EventArgs e)
