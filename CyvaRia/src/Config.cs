@@ -274,9 +274,9 @@ namespace CyvaRia
                     {
                         if (value != null)
                         {
-                            var newnode = document.CreateElement(key);
-                            newnode.InnerText = value;
-                            document.DocumentElement?.AppendChild(newnode);
+                            var newElement = document.CreateElement(key);
+                            newElement.InnerText = value;
+                            document.DocumentElement?.AppendChild(newElement);
                         }
                     }
                     if (autosave) Save();
@@ -334,13 +334,13 @@ namespace CyvaRia
                         }
                         else
                         {
-                            var newNode = document.SelectSingleNode($"{rootElement}/{category}");
-                            if (newNode != null)
+                            var categoryNode = document.SelectSingleNode($"{rootElement}/{category}");
+                            if (categoryNode != null)
                             {
-                                newNode.RemoveChild(node);
-                                if (newNode.FirstChild == null)
+                                categoryNode.RemoveChild(node);
+                                if (categoryNode.FirstChild == null)
                                 {
-                                    document.DocumentElement?.RemoveChild(newNode);
+                                    document.DocumentElement?.RemoveChild(categoryNode);
                                 }
                             }
                         }
@@ -349,15 +349,15 @@ namespace CyvaRia
                     {
                         if (value != null)
                         {
-                            var newNode = document.SelectSingleNode($"{rootElement}/{category}");
-                            if (newNode == null)
+                            var categoryNode = document.SelectSingleNode($"{rootElement}/{category}");
+                            if (categoryNode == null)
                             {
-                                newNode = document.CreateElement(category);
-                                document.DocumentElement?.AppendChild(newNode);
+                                categoryNode = document.CreateElement(category);
+                                document.DocumentElement?.AppendChild(categoryNode);
                             }
                             var newElement = document.CreateElement(key);
                             newElement.InnerText = value;
-                            newNode.AppendChild(newElement);
+                            categoryNode.AppendChild(newElement);
                         }
                     }
                     if (autosave) Save();
@@ -615,13 +615,13 @@ namespace CyvaRia
         /// Get the value of a key. User configuration first.
         /// </summary>
         /// <typeparam name="T"></typeparam>
-        /// <param name="category">Category name</param>
+        /// <param name="key">Key</param>
         /// <param name="defaultVal">Default value when no key is found</param>
-        public T Get<T>(string category, T defaultVal)
+        public T Get<T>(string key, T defaultVal)
         {
             try
             {
-                return (T)Convert.ChangeType(this[category], defaultVal.GetType());
+                return (T)Convert.ChangeType(this[key], defaultVal.GetType());
             }
             catch
             {

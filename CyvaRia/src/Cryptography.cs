@@ -32,10 +32,10 @@ namespace CyvaRia
 
         private static byte[] Str2Vec(string pass, int size)
         {
-            byte[] asciiBytes = new UTF8Encoding().GetBytes(pass + (((size % pass.Length) == 0) ? "," : ""));
+            byte[] passBytes = new UTF8Encoding().GetBytes(pass + (((size % pass.Length) == 0) ? "," : ""));
             var result = new byte[size];
             for (var i = 0; i < result.Length; i++)
-                result[i] = asciiBytes[i % asciiBytes.Length];
+                result[i] = passBytes[i % passBytes.Length];
             return result;
         }
 
@@ -44,9 +44,9 @@ namespace CyvaRia
             return Str2Vec(pass, new AesCryptoServiceProvider().KeySize / 8);
         }
 
-        private static byte[] Desc2Iv(string pass)
+        private static byte[] Desc2Iv(string ivString)
         {
-            return Str2Vec(pass, new AesCryptoServiceProvider().BlockSize / 8);
+            return Str2Vec(ivString, new AesCryptoServiceProvider().BlockSize / 8);
         }
 
         /// <summary>

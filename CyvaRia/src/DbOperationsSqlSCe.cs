@@ -235,8 +235,8 @@ namespace CyvaRia
                     // The format is identified by the 32-bit value at offset 0x10, read
                     // little-endian. A value not listed leaves the result as "".
                     fs.Seek(0x10, SeekOrigin.Begin);
-                    var seekBytes = binaryReader.ReadInt32();
-                    switch (seekBytes)
+                    var signature = binaryReader.ReadInt32();
+                    switch (signature)
                     {
                         case 0x73616261:
                             version = "2.0";

@@ -41,8 +41,8 @@ namespace CyvaRia
         /// </summary>
         public void Prepare(string returnType, string source)
         {
-            var ret = new StringBuilder();
-            ret.AppendFormat(@"using System;
+            var code = new StringBuilder();
+            code.AppendFormat(@"using System;
                                           public class {0}
                                           {{
                                              public {1} {2}(object[] x)
@@ -50,13 +50,13 @@ namespace CyvaRia
                                                 {3}
                                              }}
                                           }}", ClassName, returnType, methodName, source);
-            var cr = cscp.CompileAssemblyFromSource(options, ret.ToString());
+            var cr = cscp.CompileAssemblyFromSource(options, code.ToString());
             if (cr.Errors.HasErrors)
             {
                 var builder = new StringBuilder();
                 // The exception text contains the full generated source followed by each compiler
                 // error, so an error can be matched to the wrapped code.
-                builder.AppendFormat("{0}{1}{0}", Environment.NewLine, ret);
+                builder.AppendFormat("{0}{1}{0}", Environment.NewLine, code);
                 foreach (CompilerError error in cr.Errors)
                     builder.AppendFormat("{0}{1}", error.ErrorText, Environment.NewLine);
                 throw new Exception(builder.ToString());
@@ -82,8 +82,8 @@ namespace CyvaRia
         /// </summary>
         public T Evaluate<T>(string returnType, string source)
         {
-            var ret = new StringBuilder();
-            ret.AppendFormat(@"using System;
+            var code = new StringBuilder();
+            code.AppendFormat(@"using System;
                                           public class {0}
                                           {{
                                              public {1} {2}()
@@ -91,11 +91,11 @@ namespace CyvaRia
                                                 {3}
                                              }}
                                           }}", ClassName, returnType, methodName, source);
-            var cr = cscp.CompileAssemblyFromSource(options, ret.ToString());
+            var cr = cscp.CompileAssemblyFromSource(options, code.ToString());
             if (cr.Errors.HasErrors)
             {
                 var builder = new StringBuilder();
-                builder.AppendFormat("{0}{1}{0}", Environment.NewLine, ret);
+                builder.AppendFormat("{0}{1}{0}", Environment.NewLine, code);
                 foreach (CompilerError error in cr.Errors)
                     builder.AppendFormat("{0}{1}", error.ErrorText, Environment.NewLine);
                 throw new Exception(builder.ToString());
